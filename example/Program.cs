@@ -115,8 +115,9 @@ public static class Host
 		label.infoText = "Level";
 
 		var particles = new GameObject("Particles");
-		particles.AddComponent<HandleParticles>().system = particles.AddComponent<ParticleSystem>();
-		particles.GetComponent<ParticleSystem>().main.duration = 1;
+		var system = particles.AddComponent<ParticleSystem>();
+		system.main.duration = 1;
+		particles.AddComponent<HandleParticles>().system = system;
 		particles.SetActive(false);
 
 		Box("Speed Pad", 0, 30, 1.5f).AddComponent<SpeedPad>().value = 2;
