@@ -31,7 +31,7 @@ public class GameManagement : MonoBehaviour
 	public void Resume()
 	{
 		gameIsPaused = false;
-		Time.timeScale = 1;
+		Time.timeScale = PlayerPrefs.GetFloat("timeScale", 1f);
 		pauseMenu.SetActive(false);
 	}
 

@@ -26,7 +26,6 @@ public class JobTests
 		}
 	}
 
-	// The message's argument is the player's collider unless another is given.
 	static void Send<T>(string message, object value = null) where T : Component => Find<T>().gameObject.SendMessage(message, value ?? Find<Collider>());
 
 	[Fact]
@@ -214,6 +213,8 @@ public class JobTests
 		label.UpdateValue(1.26f);
 		Assert.Equal("1.3", label.text.text);
 		SceneManager.LoadScene(1);
+		Assert.Equal(.5f, Time.timeScale);
+		Find<GameManagement>().Resume();
 		Assert.Equal(.5f, Time.timeScale);
 	}
 
