@@ -28,8 +28,7 @@ public class SpeedPad : MonoBehaviour
 	{
 		if (other.tag == "Player")
 		{
-			// Boost scales with forward speed, so a stopped player gets none; value 2 at 10 adds
-			// 20.
+			// Boost scales with forward speed, so a stopped player gets none; value 2 at 10 adds 20.
 			playerRb.AddForce(Vector3.forward * value * playerRb.velocity.z);
 		}
 	}	
